@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -54,7 +55,7 @@ namespace SofTail.Tests
         {
             string record = Path.Combine(dir, "record.txt");
             string softalk = Path.Combine(dir, "SofTalk.exe");
-            File.WriteAllText(softalk, "#!/bin/sh\nprintf '%s|' \"$@\" >> '" + record + "'\necho >> '" + record + "'\n");
+            File.WriteAllText(softalk, "#!/bin/sh\necho \"$1|$2|$3\" >> '" + record + "'\n");
             Process.Start("chmod", "+x " + softalk).WaitForExit();
             string file = Path.Combine(dir, "log.txt");
             File.WriteAllText(file, "");
@@ -64,7 +65,8 @@ namespace SofTail.Tests
             File.AppendAllText(file, "say \"one\"\ntwo\n");
             Spoken.WaitUntil(() => File.Exists(record) && File.ReadAllLines(record).Length == 2);
 
-            Assert.Equal(new[] { "/X:1|/W:say one|", "/X:1|/W:two|" }, File.ReadAllLines(record));
+            // The program is started without waiting, so the two runs may finish in either order.
+            Assert.Equal(new[] { "/X:1|/W:say one|", "/X:1|/W:two|" }, File.ReadAllLines(record).OrderBy(line => line));
         }
 
         [Fact]
