@@ -33,9 +33,8 @@ namespace FNF.BouyomiChanApp
             }
             foreach (IPlugin plugin in plugins)
             {
-                IPlugin p = plugin;
-                Pub.ToolStrip.Items.Add(p.Name + " 設定", null, delegate { ShowSettings(p.SettingFormData); });
-                p.Begin();
+                Pub.ToolStrip.Items.Add(plugin.Name + " 設定", null, delegate { ShowSettings(plugin.SettingFormData); });
+                plugin.Begin();
             }
             main.FormClosed += delegate { plugins.ForEach(p => p.End()); };
             Application.Run(main);
