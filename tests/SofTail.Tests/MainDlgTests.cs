@@ -103,6 +103,18 @@ namespace SofTail.Tests
         }
 
         [Fact]
+        public void SofTalkPathThatIsNoPathSavedUnderBouyomichanStillOpensTheWindowNextTime()
+        {
+            Field<TextBox>("textBox_stk").Text = " ";
+            Play(Path.Combine(dir, "log.txt"), Field<RadioButton>("radioButton_bmc"));
+
+            using (MainDlg next = new MainDlg())
+            {
+                Assert.Equal(" ", ((TextBox)next.Controls.Find("textBox_stk", true)[0]).Text);
+            }
+        }
+
+        [Fact]
         public void DatePatternInThePathResolvesToTodaysFile()
         {
             using (Spoken spoken = new Spoken())

@@ -59,10 +59,19 @@ namespace SofTailNet
                     System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             }
             this.textBox_stk.Text = (Properties.Settings.Default.StkPath != "") ? Properties.Settings.Default.StkPath : System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\x005C\x0053\x006F\x0066\x0074\x0054\x0061\x006C\x006B\x005C\x0053\x006F\x0066\x0074\x0054\x0061\x006C\x006B\x002E\x0065\x0078\x0065";
-            // Unlike the log path, the speech program path is not guarded, so invalid characters
-            // in a stored StkPath throw here from the constructor.
-            this.openFileDialog_stk.InitialDirectory = Path.GetDirectoryName(this.textBox_stk.Text);
-            this.openFileDialog_stk.FileName = Path.GetFileName(this.textBox_stk.Text);
+            // A StkPath saved with Bouyomichan selected went unchecked, so it is guarded like the
+            // log path: on invalid characters the Program Files folder is used instead.
+            try
+            {
+                this.openFileDialog_stk.InitialDirectory = Path.GetDirectoryName(this.textBox_stk.Text);
+                this.openFileDialog_stk.FileName = Path.GetFileName(this.textBox_stk.Text);
+            }
+            catch (System.ArgumentException e)
+            {
+                DBG.DbgOut(e.Message);
+                this.openFileDialog_stk.InitialDirectory =
+                    System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            }
 
             this.checkBox_abbrevDate.Checked = Properties.Settings.Default.AbbrevDate;
 
@@ -132,8 +141,17 @@ namespace SofTailNet
 
         private void button_stk_Click(object sender, EventArgs e)
         {
-            this.openFileDialog_stk.InitialDirectory = Path.GetDirectoryName(this.textBox_stk.Text);
-            this.openFileDialog_stk.FileName = Path.GetFileName(this.textBox_stk.Text);
+            try
+            {
+                this.openFileDialog_stk.InitialDirectory = Path.GetDirectoryName(this.textBox_stk.Text);
+                this.openFileDialog_stk.FileName = Path.GetFileName(this.textBox_stk.Text);
+            }
+            catch (System.ArgumentException ex)
+            {
+                DBG.DbgOut(ex.Message);
+                this.openFileDialog_stk.InitialDirectory =
+                    System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            }
 
             if (openFileDialog_stk.ShowDialog() == DialogResult.OK)
             {
@@ -242,6 +260,7 @@ namespace SofTailNet
         {
             AboutBox1 dlg = new AboutBox1();
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         private void ToolStripMenuItem_exit_Click(object sender, EventArgs e)
