@@ -137,6 +137,7 @@ namespace SofTailCore
             bool begin_end = true;
             long seek=0;
             long p=0;
+            string lastpath=null;
 
             FileStream fs=null;
             StreamReader sr=null;
@@ -144,8 +145,8 @@ namespace SofTailCore
 
 
 
-            // The client is created once per run, outside the loop, and disposed only when the
-            // loop exits normally.
+            // The client is created once per run, outside the loop, and disposed when the loop
+            // ends, however it ends, Stop's abort included.
             if ((int)m_talkEngine == (int)TalkEngine.Bouyomichan)
             {
                 DBG.DbgOut("Initialize BouyomiChanClient...");
@@ -163,129 +164,151 @@ namespace SofTailCore
 
             fp.pathStr = textfile;
             fp.cultureName = cultureName;
-            // Each pass reopens the file, so a date-based path re-resolves and rolls over to a new
-            // file without restarting.
-            while (this.tail_on)
+            try
             {
-                try
+                // Each pass reopens the file, so a date-based path re-resolves and rolls over to a
+                // new file without restarting.
+                while (this.tail_on)
                 {
-                    //FileShare.Write, Delete もつけておかないとメモ帳上書き時にエラー
-                    fs = new FileStream(fp.getpath(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete);
-                }
-                catch (FileNotFoundException e)
-                {
-                    notfound = true;
-                    DBG.DbgOut(e.ToString() + "\n");
-                    DBG.DbgOut(fp.getpath() + " Not Found.\n");
-                    Thread.Sleep(interval);
-                    if (tail_on)
-                        continue;
-                    else
+                    try
                     {
+                        //FileShare.Write, Delete もつけておかないとメモ帳上書き時にエラー
+                        fs = new FileStream(fp.getpath(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete);
+                    }
+                    catch (FileNotFoundException e)
+                    {
+                        notfound = true;
+                        DBG.DbgOut(e.ToString() + "\n");
+                        DBG.DbgOut(fp.getpath() + " Not Found.\n");
+                        Thread.Sleep(interval);
+                        if (tail_on)
+                            continue;
+                        else
+                        {
+                            this.tail_on = false;
+                            return;
+                        }
+                    }
+                    catch (UnauthorizedAccessException e)
+                    {
+                        DBG.DbgOut(e.ToString() + "\n");
+                        DBG.DbgOut(fp.getpath() + " Unauthorized.\n");
+                        Thread.Sleep(50);
+                        if (tail_on)
+                            continue;
+                        else
+                        {
+                            this.tail_on = false;
+                            return;
+                        }
+                    }
+                    catch (System.Exception e)
+                    {
+                        DBG.DbgOut(e.ToString() + "\n");
                         this.tail_on = false;
                         return;
                     }
-                }
-                catch (UnauthorizedAccessException e)
-                {
-                    DBG.DbgOut(e.ToString() + "\n");
-                    DBG.DbgOut(fp.getpath() + " Unauthorized.\n");
-                    Thread.Sleep(50);
-                    if (tail_on)
-                        continue;
+
+                    // A file that appears after being missing is read from the start, so its first
+                    // lines are spoken.
+                    if (notfound)
+                    {
+                        seek = fs.Seek(0, SeekOrigin.Begin);
+                        notfound = false;
+                        begin_end = false;
+                    }
+                    else if (begin_end)
+                    {
+                        seek = fs.Seek(0, SeekOrigin.End);
+                        begin_end = false;
+                    }
+                    else if (fs.Name != lastpath)
+                    {
+                        // The date-based path now names another file, which is read from its
+                        // start.
+                        seek = fs.Seek(0, SeekOrigin.Begin);
+                    }
+                    else if (seek > fs.Seek(0, SeekOrigin.End))
+                    {
+                        seek = fs.Seek(0, SeekOrigin.End);
+                    }
                     else
                     {
-                        this.tail_on = false;
-                        return;
+                        seek = fs.Seek(seek, SeekOrigin.Begin);
                     }
-                }
-                catch (System.Exception e)
-                {
-                    DBG.DbgOut(e.ToString() + "\n");
-                    this.tail_on = false;
-                    return;
-                }
+                    lastpath = fs.Name;
 
-                // A file that appears after being missing is read from the start, so its first
-                // lines are spoken.
-                if (notfound)
-                {
-                    seek = fs.Seek(0, SeekOrigin.Begin);
-                    notfound = false;
-                    begin_end = false;
-                }
-                else if (begin_end)
-                {
-                    seek = fs.Seek(0, SeekOrigin.End);
-                    begin_end = false;
-                }
-                else if (seek > fs.Seek(0, SeekOrigin.End))
-                {
-                    seek = fs.Seek(0, SeekOrigin.End);
-                }
-                else
-                {
-                    seek = fs.Seek(seek, SeekOrigin.Begin);
-                }
-
-                sr = new StreamReader(fs, this.m_encoding);
-                string tstr;
-                while ((tstr = sr.ReadLine()) != null)
-                {
-                    // The flag is read under the mutex so setAbbrevDate can change it mid-run.
-                    this.mutex_abbrevDate.WaitOne();
-                    tstr = rx_quot.Replace(tstr, ""); //引用符はトークの邪魔なので消しておく．
-                    if (m_abbrevDate)
-                        tstr = rx_date.Replace(tstr, "");
-                    this.mutex_abbrevDate.ReleaseMutex();
-                    // StreamReader buffers ahead, so the stream position here can already be past
-                    // this line; the offset saved is the buffered position, not the line end.
-                    seek = fs.Seek(0, SeekOrigin.Current);
-                    DBG.DbgOut(tstr + "\n");
-                    if ((int)m_talkEngine == (int)TalkEngine.Bouyomichan)
+                    sr = new StreamReader(fs, this.m_encoding);
+                    string tstr;
+                    while ((tstr = sr.ReadLine()) != null)
                     {
-                        client.AddTalkTask(tstr);
-                    }
-                    else if ((int)m_talkEngine == (int)TalkEngine.Softalk)
-                    {
-                        // Started without waiting, so several synthesizer processes can run at
-                        // once for quick bursts of lines.
-                        Process softalk = new Process();
-                        softalk.StartInfo.FileName = this.stkPath;
-                        softalk.StartInfo.UseShellExecute = false;
-                        softalk.StartInfo.CreateNoWindow = true;
-               softalk.StartInfo.Arguments = "/X:1 /W:" + QuoteArgument(tstr);
+                        // The flag is read under the mutex so setAbbrevDate can change it mid-run.
+                        this.mutex_abbrevDate.WaitOne();
                         try
                         {
-                            softalk.Start();
-
+                            tstr = rx_quot.Replace(tstr, ""); //引用符はトークの邪魔なので消しておく．
+                            if (m_abbrevDate)
+                                tstr = rx_date.Replace(tstr, "");
                         }
-                        catch (Exception e)
+                        finally
                         {
-                            DBG.DbgOut(e.Message + "\n");
+                            this.mutex_abbrevDate.ReleaseMutex();
                         }
-                        DBG.DbgOut("Softalk process End");
+                        // StreamReader buffers ahead, so the stream position here can already be past
+                        // this line; the offset saved is the buffered position, not the line end.
+                        seek = fs.Seek(0, SeekOrigin.Current);
+                        DBG.DbgOut(tstr + "\n");
+                        if ((int)m_talkEngine == (int)TalkEngine.Bouyomichan)
+                        {
+                            client.AddTalkTask(tstr);
+                        }
+                        else if ((int)m_talkEngine == (int)TalkEngine.Softalk)
+                        {
+                            // Started without waiting, so several synthesizer processes can run at
+                            // once for quick bursts of lines.
+                            Process softalk = new Process();
+                            softalk.StartInfo.FileName = this.stkPath;
+                            softalk.StartInfo.UseShellExecute = false;
+                            softalk.StartInfo.CreateNoWindow = true;
+                   softalk.StartInfo.Arguments = "/X:1 /W:" + QuoteArgument(tstr);
+                            try
+                            {
+                                softalk.Start();
+
+                            }
+                            catch (Exception e)
+                            {
+                                DBG.DbgOut(e.Message + "\n");
+                            }
+                            softalk.Dispose();
+                            DBG.DbgOut("Softalk process End");
+                        }
+                        else if ((int)m_talkEngine == (int)TalkEngine.SofTalk_Plugin)
+                        {
+                            AddTailLine(tstr);
+                        }
                     }
-                    else if ((int)m_talkEngine == (int)TalkEngine.SofTalk_Plugin)
+                    // After ReadLine returns null the stream sits at EOF; this becomes the resume
+                    // point for the next pass.
+                    p = fs.Seek(0, SeekOrigin.Current);
+                    if (seek != p)
                     {
-                        AddTailLine(tstr);
+                        seek = p;
+                        DBG.DbgOut("Offset: " + seek.ToString() + "\n");
                     }
+                    sr.Close();
+                    fs.Close();
+                    Thread.Sleep(interval);
                 }
-                // After ReadLine returns null the stream sits at EOF; this becomes the resume
-                // point for the next pass.
-                p = fs.Seek(0, SeekOrigin.Current);
-                if (seek != p)
-                {
-                    seek = p;
-                    DBG.DbgOut("Offset: " + seek.ToString() + "\n");
-                }
-                sr.Close();
-                fs.Close();
-                Thread.Sleep(interval);
             }
-            if ((int)m_talkEngine == (int)TalkEngine.Bouyomichan)
+            finally
             {
-                client.Dispose();
+                if (sr != null)
+                    sr.Close();
+                if (fs != null)
+                    fs.Close();
+                if (client != null)
+                    client.Dispose();
             }
 
             DBG.DbgOut("TailThread End.\n");
