@@ -206,6 +206,7 @@ namespace SofTailCore
             StreamReader sr = null;
             Int64 fpos = 0;      // ファイル位置ポインタ
             Int64 fposaf = 0;
+            string str_lastpath = null;
            
             // ファイルが維持されていたかどうか
             bool bol_maintained;
@@ -276,56 +277,71 @@ namespace SofTailCore
                     // after this point are read.
                     fpos = fs.Seek(0, SeekOrigin.End);
                     bol_chflg = false;
+                } else if(fs.Name != str_lastpath) {
+                    // The date-based path now names another file, which is read from its start.
+                    fpos = fs.Seek(0, SeekOrigin.Begin);
                 } else if(fpos > fs.Seek(0, SeekOrigin.End)) {
                     fpos = fs.Seek(0, SeekOrigin.End);
                 } else {
                     fpos = fs.Seek(fpos, SeekOrigin.Begin);
 
                 }
+                str_lastpath = fs.Name;
 
                 // A new reader is made on each poll, so the encoding in effect is the one set at
                 // that moment.
                 sr = new StreamReader(fs, this.m_encoding);
-
-                string line;
-                while((line = sr.ReadLine()) != null)
+                try
                 {
-                    // The same mutex guards the flag while the line is cleaned, so setAbbrevDate
-                    // cannot change it halfway through a line.
-                    mutex_abbrevDate.WaitOne();
-                    line = rx_quot.Replace(line, "");
-                    if(this.m_abbrevDate)
+                    string line;
+                    while((line = sr.ReadLine()) != null)
                     {
-                        line = rx_date.Replace(line, "");
+                        // The same mutex guards the flag while the line is cleaned, so
+                        // setAbbrevDate cannot change it halfway through a line.
+                        mutex_abbrevDate.WaitOne();
+                        try
+                        {
+                            line = rx_quot.Replace(line, "");
+                            if(this.m_abbrevDate)
+                            {
+                                line = rx_date.Replace(line, "");
+                            }
+                        }
+                        finally
+                        {
+                            mutex_abbrevDate.ReleaseMutex();
+                        }
+                        fpos = fs.Seek(0, SeekOrigin.Current);
+                        DBG.DbgOut(line + "\n");
+                        if(m_talkEngine == SofTailNet.Types.TalkEngine.Bouyomichan) {
+                            bc.AddTalkTask(line);
+                        } else if(m_talkEngine == SofTailNet.Types.TalkEngine.Softalk) {
+                            // 最後にプロセスを始める感じで。
+                            System.Diagnostics.Process prs = new System.Diagnostics.Process();
+                            prs.StartInfo.FileName = this.stkPath;
+                            prs.StartInfo.UseShellExecute = false;
+                            prs.StartInfo.CreateNoWindow = true;
+                            // The line is appended as raw command-line text after the /W: switch.
+                            prs.StartInfo.Arguments = "/X:1 /W:" + line;
+                            try { prs.Start(); } catch(Exception ex) { DBG.DbgOut(ex.Message + "\n"); }
+                            DBG.DbgOut("Softalk process End");
+                        }
+                        else if(m_talkEngine == SofTailNet.Types.TalkEngine.SofTalk_Plugin) {
+                            AddTailLine(line);
+                        }
                     }
-                    mutex_abbrevDate.ReleaseMutex();
-                    fpos = fs.Seek(0, SeekOrigin.Current);
-                    DBG.DbgOut(line + "\n");
-                    if(m_talkEngine == SofTailNet.Types.TalkEngine.Bouyomichan) {
-                        bc.AddTalkTask(line);
-                    } else if(m_talkEngine == SofTailNet.Types.TalkEngine.Softalk) {
-                        // 最後にプロセスを始める感じで。
-                        System.Diagnostics.Process prs = new System.Diagnostics.Process();
-                        prs.StartInfo.FileName = this.stkPath;
-                        prs.StartInfo.UseShellExecute = false;
-                        prs.StartInfo.CreateNoWindow = true;
-                        // The line is appended as raw command-line text after the /W: switch.
-                        prs.StartInfo.Arguments = "/X:1 /W:" + line;
-                        try { prs.Start(); } catch(Exception ex) { DBG.DbgOut(ex.Message + "\n"); }
-                        DBG.DbgOut("Softalk process End");
-                    }
-                    else if(m_talkEngine == SofTailNet.Types.TalkEngine.SofTalk_Plugin) {
-                        AddTailLine(line);
+                    fposaf = fs.Seek(0, SeekOrigin.Current);
+                    if(fpos != fposaf)
+                    {
+                        fpos = fposaf;
+                        DBG.DbgOut("Offset: " + fpos.ToString() + "\n");
                     }
                 }
-                fposaf = fs.Seek(0, SeekOrigin.Current);
-                if(fpos != fposaf)
+                finally
                 {
-                    fpos = fposaf;
-                    DBG.DbgOut("Offset: " + fpos.ToString() + "\n");
+                    sr.Close();
+                    fs.Close();
                 }
-                sr.Close();
-                fs.Close();
                 // The file is closed between polls, so the writer is not held open during the
                 // wait, which is one second by default.
                 System.Threading.Thread.Sleep(this.interval);
