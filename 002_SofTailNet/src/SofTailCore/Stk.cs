@@ -117,7 +117,7 @@ namespace SofTailCore
         {
             DBG.DbgOut("Play");
             tail_on = true;
-            thr_stk = new Thread(new ThreadStart(TailThread));
+            thr_stk = new Thread(TailThread);
             thr_stk.Start();
             return true;
         }
@@ -147,13 +147,13 @@ namespace SofTailCore
 
             // The client is created once per run, outside the loop, and disposed when the loop
             // ends, however it ends, Stop's abort included.
-            if ((int)m_talkEngine == (int)TalkEngine.Bouyomichan)
+            if (m_talkEngine == TalkEngine.Bouyomichan)
             {
                 DBG.DbgOut("Initialize BouyomiChanClient...");
                 client = new BouyomiChanClient();
                 try{
                     //なぜかインスタンスを作った直後にプロパティを参照しないとException.
-		    int n = client.TalkTaskCount;
+		    _ = client.TalkTaskCount;
 		}catch(Exception e){
 		    DBG.DbgOut("\n"+e.Message);
 		    tail_on =false;
@@ -258,11 +258,11 @@ namespace SofTailCore
                         // this line; the offset saved is the buffered position, not the line end.
                         seek = fs.Seek(0, SeekOrigin.Current);
                         DBG.DbgOut(tstr + "\n");
-                        if ((int)m_talkEngine == (int)TalkEngine.Bouyomichan)
+                        if (m_talkEngine == TalkEngine.Bouyomichan)
                         {
                             client.AddTalkTask(tstr);
                         }
-                        else if ((int)m_talkEngine == (int)TalkEngine.Softalk)
+                        else if (m_talkEngine == TalkEngine.Softalk)
                         {
                             // Started without waiting, so several synthesizer processes can run at
                             // once for quick bursts of lines.
@@ -283,7 +283,7 @@ namespace SofTailCore
                             softalk.Dispose();
                             DBG.DbgOut("Softalk process End");
                         }
-                        else if ((int)m_talkEngine == (int)TalkEngine.SofTalk_Plugin)
+                        else if (m_talkEngine == TalkEngine.SofTalk_Plugin)
                         {
                             AddTailLine(tstr);
                         }
