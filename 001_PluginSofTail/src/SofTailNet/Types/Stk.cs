@@ -208,9 +208,9 @@ namespace SofTailCore
             Int64 fposaf = 0;
             string str_lastpath = null;
            
-            // ファイルが維持されていたかどうか
-            bool bol_maintained;
-            bool bol_chflg;
+            // ファイルが見つからなかったかどうか
+            bool bol_notfound;
+            bool bol_firstopen;
 
             DBG.DbgOut("TailThread Start.\n");
             if(m_talkEngine == SofTailNet.Types.TalkEngine.Bouyomichan) {
@@ -218,7 +218,7 @@ namespace SofTailCore
                 bc = new FNF.Utility.BouyomiChanClient();
                 // Reading TalkTaskCount acts as a connection probe. If the client cannot reach the
                 // host, the thread ends and clears tail_on.
-                try { long a = bc.TalkTaskCount; } 
+                try { _ = bc.TalkTaskCount; } 
                 catch(Exception ex) {
                     DBG.DbgOut("\n" + ex.Message);
                     tail_on = false;
@@ -227,8 +227,8 @@ namespace SofTailCore
                 DBG.DbgOut(bc.ToString() + "...Done\n");
             }
 
-            bol_maintained = false;
-            bol_chflg = true;
+            bol_notfound = false;
+            bol_firstopen = true;
             // The path pattern and locale are copied once here. Later changes take effect only
             // after a restart.
             fp.pathStr = textfile;
@@ -246,7 +246,7 @@ namespace SofTailCore
                 catch(FileNotFoundException ex) {
                     // A missing file is remembered, so that when it appears it is read from the
                     // start and none of its lines are lost.
-                    bol_maintained = true;
+                    bol_notfound = true;
                     DBG.DbgOut(ex.ToString() + "\n");
                     DBG.DbgOut(fp.getpath() + " Not Found.\n");
                     System.Threading.Thread.Sleep(interval);
@@ -267,16 +267,16 @@ namespace SofTailCore
 
 
                 // ファイル先頭位置にシーク。
-                if(bol_maintained) {
+                if(bol_notfound) {
                     // The file was absent before, so all of its content is new.
                     fpos = fs.Seek(0, SeekOrigin.Begin);
-                    bol_maintained = false;
-                    bol_chflg = false;
-                } else if(bol_chflg) {
+                    bol_notfound = false;
+                    bol_firstopen = false;
+                } else if(bol_firstopen) {
                     // On the first open, the existing content is skipped and only lines appended
                     // after this point are read.
                     fpos = fs.Seek(0, SeekOrigin.End);
-                    bol_chflg = false;
+                    bol_firstopen = false;
                 } else if(fs.Name != str_lastpath) {
                     // The date-based path now names another file, which is read from its start.
                     fpos = fs.Seek(0, SeekOrigin.Begin);
