@@ -59,7 +59,7 @@ namespace SofTailNet
                     System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             }
             this.textBox_stk.Text = (Properties.Settings.Default.StkPath != "") ? Properties.Settings.Default.StkPath : System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\x005C\x0053\x006F\x0066\x0074\x0054\x0061\x006C\x006B\x005C\x0053\x006F\x0066\x0074\x0054\x0061\x006C\x006B\x002E\x0065\x0078\x0065";
-            // A StkPath saved with Bouyomichan selected went unchecked, so it is guarded like the
+            // A StkPath saved with Bouyomichan selected is never checked, so it is guarded like the
             // log path: on invalid characters the Program Files folder is used instead.
             try
             {
